@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using ZenmeNix.DataBase;
+using ZenmeNix.DataBase.DTO;
+
+namespace ZenmeNix.BLL
+{
+    public class FuncionarioBLL
+    {
+        public bool AlterarImeiFuncionario(List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto)
+        {
+            return new Conexao().Executar("UPDATE Funcionario SET Imei = @Imei WHERE CodFunc = @CodFunc", lstParam, configuracaoDto);
+        }
+    }
+}

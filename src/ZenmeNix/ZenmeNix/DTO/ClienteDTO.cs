@@ -1,0 +1,31 @@
+using System;
+
+namespace ZenmeNix.DTO
+{
+    public class ClienteDTO
+    {
+        public int CodCli { get; set; }
+        public int CodEmpr { get; set; }
+        public string RazaoCli { get; set; }
+        public string NReduzCli { get; set; }
+        public int CodCondPgto { get; set; }
+        public int CodVend1 { get; set; }
+        public string DDDTel1Cli { get; set; }
+        public string Tel1Cli { get; set; }
+        public string CGCCPFCli { get; set; }
+        public string LogrEnd { get; set; }
+        public string NumEnd { get; set; }
+        public string ComplEnd { get; set; }
+        public string BairroEnd { get; set; }
+        public string CidadeEnd { get; set; }
+        public string CodUF { get; set; }
+        public string CEP { get; set; }
+        public string TipoCli { get; set; }
+        public string ObsCli { get; set; }
+        public string IECli { get; set; }
+        public string EmailNFeCli { get; set; }
+        public string NumApp { get; set; }
+        public int FlagAtivoCli { get; set; }
+        public DateTime DtHrCadCli { get; set; }
+    }
+}

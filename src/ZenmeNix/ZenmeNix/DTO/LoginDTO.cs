@@ -1,0 +1,9 @@
+namespace ZenmeNix.DTO
+{
+    public class LoginDTO
+    {
+        public int CodFunc { get; set; }
+        public int CodEmpr { get; set; }
+        public string NomeFunc { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ZenmeNix.DTO
+{
+    public class PedidoVendaItemDTO
+    {
+        public int CodProd { get; set; }
+        public double Qtditem { get; set; }
+    }
+}

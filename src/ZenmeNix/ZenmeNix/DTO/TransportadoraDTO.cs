@@ -1,0 +1,9 @@
+namespace ZenmeNix.DTO
+{
+    public class TransportadoraDTO
+    {
+        public int CodTransp { get; set; }
+        public int CodEmpr { get; set; }
+        public string NomeTransp { get; set; }
+    }
+}
