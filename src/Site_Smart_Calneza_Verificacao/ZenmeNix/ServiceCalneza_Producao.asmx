@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="ServiceCalneza_Producao.asmx.cs" Class="ZenmeNix.ServiceCalneza_Homologacao" %>
