@@ -13,7 +13,7 @@ mariadb-admin ping > /dev/null 2>&1 || service mariadb start
 
 esquemas=src/ZenmeNix/ZenmeNix/DataBase
 mariadb -e "CREATE USER IF NOT EXISTS 'zenmenix'@'localhost' IDENTIFIED BY 'zenmenix'"
-for banco in calneza:Calneza calneza_homologacao:Calneza; do
+for banco in calneza:Calneza calneza_homologacao:Calneza sigee:SIGEE; do
     mariadb -e "CREATE DATABASE IF NOT EXISTS ${banco%%:*}; GRANT ALL ON ${banco%%:*}.* TO 'zenmenix'@'localhost'"
     mariadb "${banco%%:*}" < "$esquemas/${banco##*:}.sql"
 done

@@ -25,8 +25,7 @@ namespace ZenmeNix.BLL
 
         public bool InserirCliente(List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto)
         {
-            Conexao conexao = new Conexao();
-            return conexao.Executar(conexao.MontarInsert("Cliente", lstParam), lstParam, configuracaoDto);
+            return new Conexao().Inserir("Cliente", lstParam, configuracaoDto);
         }
     }
 }

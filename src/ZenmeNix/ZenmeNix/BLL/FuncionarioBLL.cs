@@ -8,7 +8,7 @@ namespace ZenmeNix.BLL
     {
         public bool AlterarImeiFuncionario(List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto)
         {
-            return new Conexao().Executar("UPDATE Funcionario SET Imei = @Imei WHERE CodFunc = @CodFunc", lstParam, configuracaoDto);
+            return new Conexao().Atualizar("Funcionario", lstParam, configuracaoDto, "CodFunc");
         }
     }
 }

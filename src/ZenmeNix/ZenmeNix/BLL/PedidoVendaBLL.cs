@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using ZenmeNix.DataBase;
 using ZenmeNix.DataBase.DTO;
@@ -10,17 +9,7 @@ namespace ZenmeNix.BLL
     {
         public int InserirPedidoVenda(List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto)
         {
-            Conexao conexao = new Conexao();
-
-            try
-            {
-                return Convert.ToInt32(conexao.RetornarValor(conexao.MontarInsert("PedidoVenda", lstParam) + "; SELECT LAST_INSERT_ID()", lstParam, configuracaoDto));
-            }
-            catch (Exception ex)
-            {
-                configuracaoDto.Erro = ex.Message;
-                return 0;
-            }
+            return new Conexao().InserirRetornarCodigo("PedidoVenda", lstParam, configuracaoDto);
         }
 
         public List<PedidoVendaDTO> ListarPedidoVenda(List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto)

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ZenmeNix.DataBase;
 using ZenmeNix.DataBase.DTO;
-using ZenmeNix.DTO;
 
 namespace ZenmeNix.BLL
 {
@@ -11,7 +10,7 @@ namespace ZenmeNix.BLL
         {
             Conexao conexao = new Conexao();
 
-            if (!conexao.Executar(conexao.MontarInsert("PedidoVendaItem", lstParam), lstParam, configuracaoDto))
+            if (!conexao.Inserir("PedidoVendaItem", lstParam, configuracaoDto))
             {
                 return false;
             }

@@ -86,7 +86,34 @@ namespace ZenmeNix.DataBase
             }
         }
 
-        public string MontarInsert(string tabela, List<ParamDTO> lstParam)
+        public bool Inserir(string tabela, List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto)
+        {
+            return Executar(MontarInsert(tabela, lstParam), lstParam, configuracaoDto);
+        }
+
+        public int InserirRetornarCodigo(string tabela, List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto)
+        {
+            try
+            {
+                return Convert.ToInt32(RetornarValor(MontarInsert(tabela, lstParam) + "; SELECT LAST_INSERT_ID()", lstParam, configuracaoDto));
+            }
+            catch (Exception ex)
+            {
+                configuracaoDto.Erro = ex.Message;
+                return 0;
+            }
+        }
+
+        public bool Atualizar(string tabela, List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto, params string[] chaves)
+        {
+            List<string> colunas = lstParam.Select(p => p.NomeParametro.TrimStart('@')).Except(chaves).ToList();
+            string comando = "UPDATE " + tabela + " SET " + string.Join(", ", colunas.Select(c => c + " = @" + c)) +
+                             " WHERE " + string.Join(" AND ", chaves.Select(c => c + " = @" + c));
+
+            return Executar(comando, lstParam, configuracaoDto);
+        }
+
+        private string MontarInsert(string tabela, List<ParamDTO> lstParam)
         {
             List<string> colunas = lstParam.Select(p => p.NomeParametro.TrimStart('@')).ToList();
             return "INSERT INTO " + tabela + " (" + string.Join(", ", colunas) + ") VALUES (@" + string.Join(", @", colunas) + ")";

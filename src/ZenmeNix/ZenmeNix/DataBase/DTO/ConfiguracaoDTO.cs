@@ -14,5 +14,8 @@ namespace ZenmeNix.DataBase.DTO
         public ProdutoDTO Produto { get; set; }
         public PedidoVendaItemDTO PedidoVendaItem { get; set; }
         public string Erro { get; set; }
+        public int CodCli { get; set; }
+        public int CodFunc { get; set; }
+        public int CodUsu { get; set; }
     }
 }

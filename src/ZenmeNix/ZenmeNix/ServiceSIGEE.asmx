@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="ServiceSIGEE.asmx.cs" Class="ZenmeNix.ServiceSIGEE_Producao" %>
