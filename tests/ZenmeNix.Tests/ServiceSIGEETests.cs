@@ -48,10 +48,13 @@ namespace ZenmeNix.Tests
         [Fact]
         public void InserirEListarTiposDeClienteEDespesa()
         {
-            Assert.Equal("true", servico.InserirTipoCliente(0, "Varejo " + empr, 1, empr));
+            Assert.Equal("true", servico.InserirTipoCliente(0, "Varejo", 1, empr));
+            Assert.Equal("true", servico.InserirTipoCliente(0, "Atacado", 0, empr));
+            Assert.Equal("true", servico.InserirTipoCliente(0, "Outra", 1, empr + 1));
             Assert.Equal("true", servico.InserirTipoDespesa(0, "Km", 1, empr));
 
-            Assert.Contains(servico.ListarTipoCliente(empr, 1), t => t.NomeTipoCliente == "Varejo " + empr && t.CodTipoCliente != 0);
+            Assert.Equal("Varejo", servico.ListarTipoCliente(empr, 1).Single().NomeTipoCliente);
+            Assert.Equal(new[] { "Varejo", "Atacado" }, servico.ListarTipoCliente(empr, 0).Select(t => t.NomeTipoCliente));
             Assert.Equal("Km", servico.ListarTipoDespesa(empr).Single().NomeDespesa);
         }
 

@@ -204,7 +204,7 @@ namespace ZenmeNix
                 TipoClienteDAO tarefaDao = new TipoClienteDAO();
                 List<global::DTO.SIGEE.TipoClienteDTO> listaTarefa = new List<global::DTO.SIGEE.TipoClienteDTO>();
 
-                listaTarefa = tarefaDao.Listar();
+                listaTarefa = tarefaDao.Listar(codEmpr, ativos);
 
                 return listaTarefa;
             }
