@@ -56,7 +56,7 @@ namespace ZenmeNix
 
             List<ParamDTO> paramsDTO = new List<ParamDTO>();
 
-            paramsDTO.Add(new ParamDTO { NomeParametro = "@Emei", ValorParametro = imei });
+            paramsDTO.Add(new ParamDTO { NomeParametro = "@Imei", ValorParametro = imei });
 
             LoginBLL loginBLL = new LoginBLL();
             LoginDTO loginDTO = loginBLL.ValidarLoginPorImei(paramsDTO, configuracaoDTO);
@@ -111,11 +111,11 @@ namespace ZenmeNix
             if (codFunc != 0)
             {
                 paramsDTO.Add(new ParamDTO { NomeParametro = "@CodVend", ValorParametro = codFunc });
-                configuracaoDTO.CodVendedor = true;
+                configuracaoDTO.TemParametroVendedor = true;
             }
             else
             {
-                configuracaoDTO.CodVendedor = false;
+                configuracaoDTO.TemParametroVendedor = false;
             }
 
             ClienteBLL clienteBLL = new ClienteBLL();
@@ -424,7 +424,7 @@ namespace ZenmeNix
                         case 3:
                             double quantidadeItem = Convert.ToDouble(vetorInfo[i]);
                             paramsDTO.Add(new ParamDTO { NomeParametro = "@QtdItem", ValorParametro = quantidadeItem });
-                            pedidoVendaItemDTO.Qtditem = quantidadeItem;
+                            pedidoVendaItemDTO.QtdItem = quantidadeItem;
                             break;
                         case 4:
                             paramsDTO.Add(new ParamDTO { NomeParametro = "@PrecoItem", ValorParametro = Convert.ToDouble(vetorInfo[i]) });

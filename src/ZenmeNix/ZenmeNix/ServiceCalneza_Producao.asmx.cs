@@ -75,7 +75,7 @@ namespace ZenmeNix
 
             // Cria a lista de parametros
             List<ParamDTO> lstParam = new List<ParamDTO>();
-            lstParam.Add(new ParamDTO { NomeParametro = "@Emei", ValorParametro = imei });
+            lstParam.Add(new ParamDTO { NomeParametro = "@Imei", ValorParametro = imei });
 
             // Cria o objeto BLL
             LoginBLL objLoginBLL = new LoginBLL();
@@ -150,11 +150,11 @@ namespace ZenmeNix
             if (codFunc != 0)
             {
                 lstParamDto.Add(new ParamDTO { NomeParametro = "@CodVend", ValorParametro = codFunc });
-                configuracaoDto.CodVendedor = true;
+                configuracaoDto.TemParametroVendedor = true;
             }
             else
             {
-                configuracaoDto.CodVendedor = false;
+                configuracaoDto.TemParametroVendedor = false;
             }
 
             // Efetua a consulta com os dados
@@ -493,7 +493,7 @@ namespace ZenmeNix
                         case 3:
                             double quantidade = Convert.ToDouble(dadosPedidoVendaItem[i]);
                             lstParam.Add(new ParamDTO { NomeParametro = "@QtdItem", ValorParametro = quantidade });
-                            objPedidoVendaItem.Qtditem = quantidade;
+                            objPedidoVendaItem.QtdItem = quantidade;
                             break;
                         case 4:
                             lstParam.Add(new ParamDTO { NomeParametro = "@PrecoItem", ValorParametro = Convert.ToDouble(dadosPedidoVendaItem[i]) });

@@ -60,7 +60,7 @@ namespace ZenmeNix
                 var paramSelect = new List<ParamDTO>();
                 paramSelect.Add(new ParamDTO() { NomeParametro = "@CodFunc", ValorParametro = codFunc });
                 paramSelect.Add(new ParamDTO() { NomeParametro = "@CodEmpr", ValorParametro = codEmpr });
-                return tarefa.RetonarUltimaTarefaInserida(paramSelect, confDTO).ToString();
+                return tarefa.RetornarUltimaTarefaInserida(paramSelect, confDTO).ToString();
             }
             else
                 return '0'.ToString();
@@ -159,7 +159,7 @@ namespace ZenmeNix
 
             TipoDespesaDAO tarefa = new TipoDespesaDAO();
 
-            return tarefa.InserirReembolso(listaParam, confDTO) == true ? ("true") : ("false");
+            return tarefa.InserirTipoDespesa(listaParam, confDTO) == true ? ("true") : ("false");
         }
 
         [WebMethod]
@@ -425,7 +425,7 @@ namespace ZenmeNix
                     List<ParamDTO> listaParamAux = new List<ParamDTO>();
                     listaParamAux.Add(new ParamDTO() { NomeParametro = "@CodEmpr", ValorParametro = codEmpr });
                     listaParamAux.Add(new ParamDTO() { NomeParametro = "@CodFunc", ValorParametro = codFunc });
-                    return tarefa.RetornarUltimoClienteInseriridoFuncionarioa(listaParamAux, confDTO);
+                    return tarefa.RetornarUltimoClienteInseridoFuncionario(listaParamAux, confDTO);
 
                 }
                 else

@@ -10,7 +10,7 @@ namespace ZenmeNix.BLL
         private string MontarConsulta(ConfiguracaoDTO configuracaoDto)
         {
             string comando = "SELECT * FROM Cliente WHERE CodEmpr = @CodEmpr AND (@FlagAtivoCli = 0 OR FlagAtivoCli = 1)";
-            return configuracaoDto.CodVendedor ? comando + " AND CodVend1 = @CodVend" : comando;
+            return configuracaoDto.TemParametroVendedor ? comando + " AND CodVend1 = @CodVend" : comando;
         }
 
         public List<ClienteDTO> RetornarTodosClientes(List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto)

@@ -16,7 +16,7 @@ namespace ZenmeNix.BLL
 
         public LoginDTO ValidarLoginPorImei(List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto)
         {
-            return new Conexao().RetornarObjeto<LoginDTO>(Consulta + "Imei = @Emei", lstParam, configuracaoDto);
+            return new Conexao().RetornarObjeto<LoginDTO>(Consulta + "Imei = @Imei", lstParam, configuracaoDto);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace ZenmeNix.BLL
             List<ParamDTO> lstParamEstoque = new List<ParamDTO>();
             lstParamEstoque.Add(new ParamDTO { NomeParametro = "@CodEmpr", ValorParametro = configuracaoDto.CodEmpr });
             lstParamEstoque.Add(new ParamDTO { NomeParametro = "@CodProd", ValorParametro = configuracaoDto.PedidoVendaItem.CodProd });
-            lstParamEstoque.Add(new ParamDTO { NomeParametro = "@QtdItem", ValorParametro = configuracaoDto.PedidoVendaItem.Qtditem });
+            lstParamEstoque.Add(new ParamDTO { NomeParametro = "@QtdItem", ValorParametro = configuracaoDto.PedidoVendaItem.QtdItem });
 
             return conexao.Executar("UPDATE Estoque SET SaldoEstoque = SaldoEstoque - @QtdItem WHERE CodEmpr = @CodEmpr AND CodProd = @CodProd", lstParamEstoque, configuracaoDto);
         }

@@ -3,6 +3,6 @@ namespace ZenmeNix.DTO
     public class PedidoVendaItemDTO
     {
         public int CodProd { get; set; }
-        public double Qtditem { get; set; }
+        public double QtdItem { get; set; }
     }
 }

@@ -12,7 +12,7 @@ namespace BLL.SIGEE
             return new Conexao().Inserir("Cliente", lstParam, configuracaoDto) ? "true" : "false";
         }
 
-        public string RetornarUltimoClienteInseriridoFuncionarioa(List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto)
+        public string RetornarUltimoClienteInseridoFuncionario(List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto)
         {
             return new Conexao().RetornarValor("SELECT IFNULL(MAX(CodCli), 0) FROM Cliente WHERE CodEmpr = @CodEmpr AND CodFunc = @CodFunc", lstParam, configuracaoDto).ToString();
         }

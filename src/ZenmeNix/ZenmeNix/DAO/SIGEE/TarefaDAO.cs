@@ -13,7 +13,7 @@ namespace DAO.SIGEE
             return new Conexao().Inserir("Tarefa", lstParam, configuracaoDto);
         }
 
-        public int RetonarUltimaTarefaInserida(List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto)
+        public int RetornarUltimaTarefaInserida(List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto)
         {
             return Convert.ToInt32(new Conexao().RetornarValor("SELECT IFNULL(MAX(CodTarefa), 0) FROM Tarefa WHERE CodFunc = @CodFunc AND CodEmpr = @CodEmpr", lstParam, configuracaoDto));
         }

@@ -7,7 +7,7 @@ namespace DAO.SIGEE
 {
     public class TipoDespesaDAO
     {
-        public bool InserirReembolso(List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto)
+        public bool InserirTipoDespesa(List<ParamDTO> lstParam, ConfiguracaoDTO configuracaoDto)
         {
             return new Conexao().Inserir("TipoDespesa", lstParam, configuracaoDto);
         }

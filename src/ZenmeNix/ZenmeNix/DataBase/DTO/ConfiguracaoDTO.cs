@@ -7,7 +7,7 @@ namespace ZenmeNix.DataBase.DTO
         public int TipoBanco { get; set; }
         public int TipoConexao { get; set; }
         public int CodEmpr { get; set; }
-        public bool CodVendedor { get; set; }
+        public bool TemParametroVendedor { get; set; }
         public bool TemParametroCliente { get; set; }
         public bool TemParametroProduto { get; set; }
         public int FlagEstoqueStatus { get; set; }
