@@ -411,9 +411,9 @@ namespace ZenmeNix
                     switch (i)
                     {
                         case 0:
-                            int codProd1 = Convert.ToInt32(vetorInfo[i]);
-                            paramsDTO.Add(new ParamDTO { NomeParametro = "@CodProd", ValorParametro = codProd1 });
-                            pedidoVendaItemDTO.CodProd = codProd1;
+                            int codProd = Convert.ToInt32(vetorInfo[i]);
+                            paramsDTO.Add(new ParamDTO { NomeParametro = "@CodProd", ValorParametro = codProd });
+                            pedidoVendaItemDTO.CodProd = codProd;
                             break;
                         case 1:
                             paramsDTO.Add(new ParamDTO { NomeParametro = "@CodPed", ValorParametro = vetorInfo[i] });

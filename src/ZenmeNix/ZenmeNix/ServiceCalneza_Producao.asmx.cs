@@ -158,17 +158,17 @@ namespace ZenmeNix
             }
 
             // Efetua a consulta com os dados
-            ClienteBLL objClienteBLl = new ClienteBLL();
+            ClienteBLL objClienteBLL = new ClienteBLL();
 
             List<DTO.ClienteDTO> listaCliente = new List<DTO.ClienteDTO>();
 
             if (codCli == 0)
             {
-                listaCliente = objClienteBLl.RetornarTodosClientes(lstParamDto, configuracaoDto);
+                listaCliente = objClienteBLL.RetornarTodosClientes(lstParamDto, configuracaoDto);
             }
             else
             {
-                listaCliente.Add(objClienteBLl.RetornarCliente(lstParamDto, configuracaoDto));
+                listaCliente.Add(objClienteBLL.RetornarCliente(lstParamDto, configuracaoDto));
             }
 
             return listaCliente;

@@ -93,8 +93,8 @@ namespace ZenmeNix
             listaParam.Add(new ParamDTO() { NomeParametro = "@QtdKm", ValorParametro = qtdKm });
 
             int codReembolso = 0;
-            ReembolsoDespesaDAO tarefa = new ReembolsoDespesaDAO();
-            codReembolso = tarefa.InserirReembolsoDespesaIdentity(listaParam, confDTO);
+            ReembolsoDespesaDAO reembolsoDAO = new ReembolsoDespesaDAO();
+            codReembolso = reembolsoDAO.InserirReembolsoDespesaIdentity(listaParam, confDTO);
 
             if (codReembolso == 0)
                 return "false";
@@ -132,9 +132,9 @@ namespace ZenmeNix
             listaParam.Add(new ParamDTO() { NomeParametro = "@DtHrCadTipoCliente", ValorParametro = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
             listaParam.Add(new ParamDTO() { NomeParametro = "@CodEmpr", ValorParametro = codEmpr });
 
-            TipoClienteDAO tarefa = new TipoClienteDAO();
+            TipoClienteDAO tipoClienteDAO = new TipoClienteDAO();
 
-            return tarefa.InserirTipoCliente(listaParam, confDTO) == true ? ("true") : ("false");
+            return tipoClienteDAO.InserirTipoCliente(listaParam, confDTO) == true ? ("true") : ("false");
         }
 
         [WebMethod]
@@ -157,9 +157,9 @@ namespace ZenmeNix
             listaParam.Add(new ParamDTO() { NomeParametro = "@DtHrCadTipoDespesa", ValorParametro = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
             listaParam.Add(new ParamDTO() { NomeParametro = "@CodEmpr", ValorParametro = codEmpr });
 
-            TipoDespesaDAO tarefa = new TipoDespesaDAO();
+            TipoDespesaDAO tipoDespesaDAO = new TipoDespesaDAO();
 
-            return tarefa.InserirTipoDespesa(listaParam, confDTO) == true ? ("true") : ("false");
+            return tipoDespesaDAO.InserirTipoDespesa(listaParam, confDTO) == true ? ("true") : ("false");
         }
 
         [WebMethod]
@@ -173,16 +173,16 @@ namespace ZenmeNix
                 confDTO.TipoConexao = tipoConexao;
                 confDTO.CodEmpr = codEmpr;
 
-                global::DTO.SIGEE.TipoDespesaDTO tarefaDtp = new global::DTO.SIGEE.TipoDespesaDTO();
-                tarefaDtp.CodEmpr = codEmpr;
+                global::DTO.SIGEE.TipoDespesaDTO tipoDespesaDto = new global::DTO.SIGEE.TipoDespesaDTO();
+                tipoDespesaDto.CodEmpr = codEmpr;
 
-                TipoDespesaDAO tarefaDao = new TipoDespesaDAO();
+                TipoDespesaDAO tipoDespesaDAO = new TipoDespesaDAO();
 
-                List<global::DTO.SIGEE.TipoDespesaDTO> listaTarefa = new List<global::DTO.SIGEE.TipoDespesaDTO>();
+                List<global::DTO.SIGEE.TipoDespesaDTO> listaTipoDespesa = new List<global::DTO.SIGEE.TipoDespesaDTO>();
 
-                listaTarefa = tarefaDao.Listar(tarefaDtp);
+                listaTipoDespesa = tipoDespesaDAO.Listar(tipoDespesaDto);
 
-                return listaTarefa;
+                return listaTipoDespesa;
             }
             catch (Exception)
             {
@@ -201,12 +201,12 @@ namespace ZenmeNix
                 confDTO.TipoConexao = tipoConexao;
                 confDTO.CodEmpr = codEmpr;
 
-                TipoClienteDAO tarefaDao = new TipoClienteDAO();
-                List<global::DTO.SIGEE.TipoClienteDTO> listaTarefa = new List<global::DTO.SIGEE.TipoClienteDTO>();
+                TipoClienteDAO tipoClienteDAO = new TipoClienteDAO();
+                List<global::DTO.SIGEE.TipoClienteDTO> listaTipoCliente = new List<global::DTO.SIGEE.TipoClienteDTO>();
 
-                listaTarefa = tarefaDao.Listar(codEmpr, ativos);
+                listaTipoCliente = tipoClienteDAO.Listar(codEmpr, ativos);
 
-                return listaTarefa;
+                return listaTipoCliente;
             }
             catch (Exception)
             {
@@ -256,17 +256,17 @@ namespace ZenmeNix
                 confDTO.TipoConexao = tipoConexao;
                 confDTO.CodEmpr = codEmpr;
 
-                global::DTO.SIGEE.ReembolsoDespesaDTO tarefaDto = new global::DTO.SIGEE.ReembolsoDespesaDTO();
-                tarefaDto.CodEmpr = codEmpr;
-                tarefaDto.CodFunc = codFunc;
-                tarefaDto.CodReembolsoDespesa = codReembolso;
+                global::DTO.SIGEE.ReembolsoDespesaDTO reembolsoDto = new global::DTO.SIGEE.ReembolsoDespesaDTO();
+                reembolsoDto.CodEmpr = codEmpr;
+                reembolsoDto.CodFunc = codFunc;
+                reembolsoDto.CodReembolsoDespesa = codReembolso;
 
-                ReembolsoDespesaDAO tarefaDao = new ReembolsoDespesaDAO();
-                List<global::DTO.SIGEE.ReembolsoDespesaDTO> listaTarefa = new List<global::DTO.SIGEE.ReembolsoDespesaDTO>();
+                ReembolsoDespesaDAO reembolsoDAO = new ReembolsoDespesaDAO();
+                List<global::DTO.SIGEE.ReembolsoDespesaDTO> listaReembolso = new List<global::DTO.SIGEE.ReembolsoDespesaDTO>();
 
-                listaTarefa = tarefaDao.Listar(tarefaDto);
+                listaReembolso = reembolsoDAO.Listar(reembolsoDto);
 
-                return listaTarefa;
+                return listaReembolso;
 
             }
             catch (Exception)
@@ -299,8 +299,8 @@ namespace ZenmeNix
                 listaParam.Add(new ParamDTO() { NomeParametro = "@DtHrUltimaAtualizacao", ValorParametro = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
                 listaParam.Add(new ParamDTO() { NomeParametro = "@PorcentagemBateria", ValorParametro = porcentagemBateria });
 
-                UsuarioDAO tarefa = new UsuarioDAO();
-                return tarefa.AtualizarLongitudeLatitude(listaParam, confDTO) ? ("true") : ("false");
+                UsuarioDAO usuarioDAO = new UsuarioDAO();
+                return usuarioDAO.AtualizarLongitudeLatitude(listaParam, confDTO) ? ("true") : ("false");
             }
             catch
             {
@@ -331,8 +331,8 @@ namespace ZenmeNix
             listaParam.Add(new ParamDTO() { NomeParametro = "@CodUsu", ValorParametro = codUsu });
             listaParam.Add(new ParamDTO() { NomeParametro = "@Endereco", ValorParametro = endereco });
 
-            HistoricoLocalizacaoBLL tarefa = new HistoricoLocalizacaoBLL();
-            return tarefa.InserirHistoricoLocalizacao(listaParam, confDTO) == true ? ("true") : ("false");
+            HistoricoLocalizacaoBLL historicoBLL = new HistoricoLocalizacaoBLL();
+            return historicoBLL.InserirHistoricoLocalizacao(listaParam, confDTO) == true ? ("true") : ("false");
         }
 
         [WebMethod]
@@ -352,8 +352,8 @@ namespace ZenmeNix
                 confDTO.CodUsu = codUsu;
             }
 
-            HistoricoLocalizacaoBLL tarefa = new HistoricoLocalizacaoBLL();
-            return tarefa.RetornarHistoricoLocalizacao(listaParam, confDTO);
+            HistoricoLocalizacaoBLL historicoBLL = new HistoricoLocalizacaoBLL();
+            return historicoBLL.RetornarHistoricoLocalizacao(listaParam, confDTO);
         }
 
         [WebMethod]
@@ -418,14 +418,14 @@ namespace ZenmeNix
                 listaParam.Add(new ParamDTO() { NomeParametro = "@LongitudeEnd", ValorParametro = longitudeEnd });
                 listaParam.Add(new ParamDTO() { NomeParametro = "@CodFunc", ValorParametro = codFunc });
 
-                ClienteBLL tarefa = new ClienteBLL();
-                string Operacao = tarefa.InserirCliente(listaParam, confDTO);
+                ClienteBLL clienteBLL = new ClienteBLL();
+                string Operacao = clienteBLL.InserirCliente(listaParam, confDTO);
                 if (Operacao == "true")
                 {
                     List<ParamDTO> listaParamAux = new List<ParamDTO>();
                     listaParamAux.Add(new ParamDTO() { NomeParametro = "@CodEmpr", ValorParametro = codEmpr });
                     listaParamAux.Add(new ParamDTO() { NomeParametro = "@CodFunc", ValorParametro = codFunc });
-                    return tarefa.RetornarUltimoClienteInseridoFuncionario(listaParamAux, confDTO);
+                    return clienteBLL.RetornarUltimoClienteInseridoFuncionario(listaParamAux, confDTO);
 
                 }
                 else
@@ -485,8 +485,8 @@ namespace ZenmeNix
                 listaParam.Add(new ParamDTO() { NomeParametro = "@CodFunc", ValorParametro = codFunc });
                 listaParam.Add(new ParamDTO() { NomeParametro = "@CodCli", ValorParametro = codCli });
 
-                ClienteBLL tarefa = new ClienteBLL();
-                string Operacao = tarefa.EditarCliente(listaParam, confDTO);
+                ClienteBLL clienteBLL = new ClienteBLL();
+                string Operacao = clienteBLL.EditarCliente(listaParam, confDTO);
 
                 return Operacao;
 
@@ -569,8 +569,8 @@ namespace ZenmeNix
                 listaParam.Add(new ParamDTO() { NomeParametro = "@LongitudeLogFin", ValorParametro = longitudeLogFin });
                 listaParam.Add(new ParamDTO() { NomeParametro = "@Km", ValorParametro = km });
 
-                TarefaTrajetoBLL tarefa = new TarefaTrajetoBLL();
-                return tarefa.InserirTrajeto(listaParam, confDTO);
+                TarefaTrajetoBLL trajetoBLL = new TarefaTrajetoBLL();
+                return trajetoBLL.InserirTrajeto(listaParam, confDTO);
 
             }
             catch (Exception)
@@ -600,9 +600,9 @@ namespace ZenmeNix
                 confDTO.CodFunc = codFunc;
             }
 
-            ClienteBLL tarefa = new ClienteBLL();
+            ClienteBLL clienteBLL = new ClienteBLL();
 
-            return tarefa.RetornarClientes(listaParam, confDTO);
+            return clienteBLL.RetornarClientes(listaParam, confDTO);
         }
 
         [WebMethod]
@@ -616,11 +616,11 @@ namespace ZenmeNix
             redesDto.DtHrCadReembolsoDespesa = dtDados;
             redesDto.CodDespesa = 8;
 
-            ReembolsoDespesaBLL redesDao = new ReembolsoDespesaBLL();
+            ReembolsoDespesaBLL redesBLL = new ReembolsoDespesaBLL();
 
-            int qtdExistente = redesDao.RetornarQtdDespesaKmPorDia(redesDto);
+            int qtdExistente = redesBLL.RetornarQtdDespesaKmPorDia(redesDto);
 
-            return qtdExistente == 1 ? redesDao.RetornarDespesaKmFuncionarioDia(redesDto).ToString() : '0'.ToString();
+            return qtdExistente == 1 ? redesBLL.RetornarDespesaKmFuncionarioDia(redesDto).ToString() : '0'.ToString();
         }
     }
 }
