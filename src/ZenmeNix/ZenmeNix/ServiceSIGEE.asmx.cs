@@ -53,7 +53,7 @@ namespace ZenmeNix
             listaParam.Add(new ParamDTO() { NomeParametro = "@CodEmpr", ValorParametro = codEmpr });
 
             TarefaDAO tarefa = new TarefaDAO();
-            string Operacao = tarefa.InserirTarefa(listaParam, confDTO) == true ? ("true") : ("false");
+            string Operacao = tarefa.InserirTarefa(listaParam, confDTO) ? "true" : "false";
 
             if (Operacao == "true")
             {
@@ -63,7 +63,7 @@ namespace ZenmeNix
                 return tarefa.RetornarUltimaTarefaInserida(paramSelect, confDTO).ToString();
             }
             else
-                return '0'.ToString();
+                return "0";
         }
 
         [WebMethod]
@@ -109,7 +109,7 @@ namespace ZenmeNix
             AnexoTarefaBLL anexoBLL = new AnexoTarefaBLL();
             bool Operacao = anexoBLL.Inserir(listaParam, confDTO);
 
-            return Operacao == false ? ("false") : (Operacao && codReembolso > 0) == true ? ("true") : ("false");
+            return !Operacao ? "false" : Operacao && codReembolso > 0 ? "true" : "false";
         }
 
         [WebMethod]
@@ -134,7 +134,7 @@ namespace ZenmeNix
 
             TipoClienteDAO tipoClienteDAO = new TipoClienteDAO();
 
-            return tipoClienteDAO.InserirTipoCliente(listaParam, confDTO) == true ? ("true") : ("false");
+            return tipoClienteDAO.InserirTipoCliente(listaParam, confDTO) ? "true" : "false";
         }
 
         [WebMethod]
@@ -159,7 +159,7 @@ namespace ZenmeNix
 
             TipoDespesaDAO tipoDespesaDAO = new TipoDespesaDAO();
 
-            return tipoDespesaDAO.InserirTipoDespesa(listaParam, confDTO) == true ? ("true") : ("false");
+            return tipoDespesaDAO.InserirTipoDespesa(listaParam, confDTO) ? "true" : "false";
         }
 
         [WebMethod]
@@ -300,7 +300,7 @@ namespace ZenmeNix
                 listaParam.Add(new ParamDTO() { NomeParametro = "@PorcentagemBateria", ValorParametro = porcentagemBateria });
 
                 UsuarioDAO usuarioDAO = new UsuarioDAO();
-                return usuarioDAO.AtualizarLongitudeLatitude(listaParam, confDTO) ? ("true") : ("false");
+                return usuarioDAO.AtualizarLongitudeLatitude(listaParam, confDTO) ? "true" : "false";
             }
             catch
             {
@@ -332,7 +332,7 @@ namespace ZenmeNix
             listaParam.Add(new ParamDTO() { NomeParametro = "@Endereco", ValorParametro = endereco });
 
             HistoricoLocalizacaoBLL historicoBLL = new HistoricoLocalizacaoBLL();
-            return historicoBLL.InserirHistoricoLocalizacao(listaParam, confDTO) == true ? ("true") : ("false");
+            return historicoBLL.InserirHistoricoLocalizacao(listaParam, confDTO) ? "true" : "false";
         }
 
         [WebMethod]
@@ -429,11 +429,11 @@ namespace ZenmeNix
 
                 }
                 else
-                    return '0'.ToString();
+                    return "0";
             }
             catch
             {
-                return '0'.ToString();
+                return "0";
             }
         }
 
@@ -620,7 +620,7 @@ namespace ZenmeNix
 
             int qtdExistente = redesBLL.RetornarQtdDespesaKmPorDia(redesDto);
 
-            return qtdExistente == 1 ? redesBLL.RetornarDespesaKmFuncionarioDia(redesDto).ToString() : '0'.ToString();
+            return qtdExistente == 1 ? redesBLL.RetornarDespesaKmFuncionarioDia(redesDto).ToString() : "0";
         }
     }
 }
